@@ -45,6 +45,7 @@ public class StarCreater : MonoBehaviour
             {
                 randomstar = false;
                 starcount = 0;
+                previousRand.Clear();
             }
            
         }
