@@ -37,6 +37,17 @@ public class GameTests : IDisposable
         Host.Run(0.1f);
     }
 
+    /// <summary>
+    /// The level's match timer set to run out about one second in.
+    /// </summary>
+    static void LoadWithAShortMatch(int buildIndex)
+    {
+        Load(buildIndex);
+        var levelUI = Find("Game").GetComponent<LevelUI>();
+        levelUI.min = 0;
+        levelUI.Second = 2;
+    }
+
     static void Play(params string[] lines)
     {
         foreach (var line in lines)
@@ -183,10 +194,7 @@ public class GameTests : IDisposable
     [Fact]
     public void AtTimeUpTheStarsWalkTheMarker_ThenTheResultShows()
     {
-        Load(2);
-        var levelUI = Find("Game").GetComponent<LevelUI>();
-        levelUI.min = 0;
-        levelUI.Second = 2;
+        LoadWithAShortMatch(2);
         StarCreater.instance.player2starcount = 2;
         Play("wait 3");
         Assert.Equal("00 : 00", TextOf("Timer_Text"));
@@ -234,10 +242,7 @@ public class GameTests : IDisposable
     [Fact]
     public void TimeUpWithNoStarsIsAMatchDraw_AndAgainStartsTheLevelAfresh()
     {
-        Load(2);
-        var levelUI = Find("Game").GetComponent<LevelUI>();
-        levelUI.min = 0;
-        levelUI.Second = 2;
+        LoadWithAShortMatch(2);
         Play("wait 3.5");
         Assert.Equal("Match Draw", TextOf("Result"));
         Assert.Equal(0, Time.timeScale);
