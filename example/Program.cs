@@ -95,10 +95,9 @@ public static class Host
         return button.GetComponentInChildren<Text>()?.text ?? button.gameObject.name;
     }
 
-    static bool At(string name, Vector3 place)
+    static Vector3? PlaceOf(string name)
     {
-        var thing = Find(name);
-        return thing != null && thing.transform.position == place;
+        return Find(name)?.transform.position;
     }
 
     public static string Render()
@@ -128,18 +127,21 @@ public static class Host
         if (board != null)
         {
             int side = (int)Math.Sqrt(board.transform.childCount);
+            var marker = PlaceOf("Blue_Dot");
+            var stars = Enumerable.Range(1, 4).Select(s => PlaceOf("Star" + s)).ToList();
+            var cross = PlaceOf("CorrectAnswer");
             for (int i = 0; i < board.transform.childCount; i++)
             {
                 var cell = board.transform.GetChild(i);
-                string marks = (At("Blue_Dot", cell.position) ? "@" : "")
-                    + (Enumerable.Range(1, 4).Any(s => At("Star" + s, cell.position)) ? "*" : "")
-                    + (At("CorrectAnswer", cell.position) ? "x" : "");
+                string marks = (marker == cell.position ? "@" : "")
+                    + (stars.Any(star => star == cell.position) ? "*" : "")
+                    + (cross == cell.position ? "x" : "");
                 screen.Append((marks + cell.GetComponentInChildren<Text>().text).PadLeft(6));
                 if (i % side == side - 1)
                     screen.AppendLine();
             }
             var dice = Find("Dice");
-            string place = At("diceplace1", dice.transform.position) ? "place1" : At("diceplace2", dice.transform.position) ? "place2" : "?";
+            string place = PlaceOf("diceplace1") == dice.transform.position ? "place1" : PlaceOf("diceplace2") == dice.transform.position ? "place2" : "?";
             screen.AppendLine($"dice: {Face(dice, "YesAnim")}{(Find("Dice 2") is GameObject second ? " + " + Face(second, "YesAnim2") : "")}"
                 + $" | dice button at {place}, {(dice.GetComponent<Button>().interactable ? "clickable" : "not clickable")}");
         }

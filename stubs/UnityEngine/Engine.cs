@@ -68,7 +68,7 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
 
-            var scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            var scripts = Scripts();
             foreach (var script in scripts.Where(s => !s.awoken && s.gameObject.activeInHierarchy))
             {
                 script.awoken = true;
@@ -92,7 +92,7 @@ namespace UnityEngine
 
         public static void SendApplicationPause(bool pause)
         {
-            foreach (var script in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
+            foreach (var script in Scripts())
                 Call(script, "OnApplicationPause", pause);
         }
 
@@ -109,6 +109,8 @@ namespace UnityEngine
             QuitRequested = false;
             Input.pressed = false;
         }
+
+        static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static bool Runs(MonoBehaviour script) => script.enabled && script.gameObject.activeInHierarchy;
 
