@@ -876,12 +876,14 @@ public class Dice : MonoBehaviour
             if (rand == 6)
             {
                 WinLose.instance.WonStatus();
+                hogyagame = true;
             }
             else if ((StarCreater.instance.player2starcount + currentValue) > won_value)
             {
                 // Player 1 Won
                 currentValue = currentValue + StarCreater.instance.player2starcount; ;
                 WinLose.instance.WonStatus();
+                hogyagame = true;
 
                 Debug.Log("Player 1 Won");
             }
@@ -890,6 +892,7 @@ public class Dice : MonoBehaviour
                 // Player 2 Won
                 currentValue = currentValue - StarCreater.instance.player1starcount;
                 WinLose.instance.WonStatus();
+                hogyagame = true;
 
                 Debug.Log("Player 2 Won");
             }

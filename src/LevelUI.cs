@@ -99,16 +99,16 @@ public class LevelUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts down min:Second; when Second reaches 1 it drops a minute and starts again at 59. min
+    /// Counts down min:Second; when Second reaches 0 it drops a minute and starts again at 60. min
     /// below 0 means time is up.
     /// </summary>
     void TimerSet()
     {
         Second -= Time.deltaTime;
-        if (Second <= 1)
+        if (Second <= 0)
         {
             min--;
-            Second = 59;
+            Second += 60;
         }
         if (min < 0)
         {
@@ -126,8 +126,11 @@ public class LevelUI : MonoBehaviour
     //Pause On
     void OnApplicationPause(bool pause)
     {
-        PausePanel.SetActive(true);
-        Time.timeScale = 0;
+        if (pause)
+        {
+            PausePanel.SetActive(true);
+            Time.timeScale = 0;
+        }
     }
 
    

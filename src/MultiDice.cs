@@ -480,6 +480,7 @@ public class MultiDice : MonoBehaviour
             if (rand + rand2 == 12)
             {
                 WinLose.instance.WonStatusMultiDice();
+                hogyagame = true;
                 return;
             }
             // A bonus that would pass either end of the grid also ends the game, after applying it
@@ -488,12 +489,14 @@ public class MultiDice : MonoBehaviour
             {
                 currentValue += StarCreaterMultiDice.instance.player2starcount;
                 WinLose.instance.WonStatusMultiDice();
+                hogyagame = true;
                 Debug.Log("Player 1 Won");
             }
             else if (currentValue - StarCreaterMultiDice.instance.player1starcount < 0)
             {
                 currentValue -= StarCreaterMultiDice.instance.player1starcount;
                 WinLose.instance.WonStatusMultiDice();
+                hogyagame = true;
                 Debug.Log("Player 2 Won");
             }
             else

@@ -45,7 +45,7 @@ public class GameTests : IDisposable
         Load(buildIndex);
         var levelUI = Find("Game").GetComponent<LevelUI>();
         levelUI.min = 0;
-        levelUI.Second = 2;
+        levelUI.Second = 1;
     }
 
     static void Play(params string[] lines)
@@ -219,6 +219,9 @@ public class GameTests : IDisposable
     public void PauseResumeFocusAgainAndMenu()
     {
         Load(2);
+        Play("focus back");
+        Assert.Null(Find("PausePanel"));
+        Assert.Equal(1, Time.timeScale);
         Play("click Pause");
         Assert.NotNull(Find("PausePanel"));
         Assert.Equal(0, Time.timeScale);
