@@ -89,11 +89,11 @@ public class LevelUI : MonoBehaviour
         if (SceneManager.GetActiveScene().buildIndex != 3)
         {
             // Float division shows the dot's position along the board as 0 to 1.
-            PowerSlider.value = ((float)Dice.instance.currentValue / (float)Dice.instance.won_value);
+            PowerSlider.value = (float)Dice.instance.currentValue / Dice.instance.won_value;
         }
         else
         {
-            PowerSlider.value = ((float)MultiDice.instance.currentValue / (float)MultiDice.instance.won_value);
+            PowerSlider.value = (float)MultiDice.instance.currentValue / MultiDice.instance.won_value;
         }
         
     }

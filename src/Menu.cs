@@ -23,7 +23,7 @@ public class Menu : MonoBehaviour
         }
         else
         {
-            Data.Player1user = player1user.text.ToString();
+            Data.Player1user = player1user.text;
         }
 
         if (player2user.text.Length == 0)
@@ -32,7 +32,7 @@ public class Menu : MonoBehaviour
         }
         else
         {
-            Data.player2user = player2user.text.ToString();
+            Data.player2user = player2user.text;
         }
      
     }

@@ -118,7 +118,7 @@ public class MultiDice : MonoBehaviour
         if (HasDiceClicked == true && UserAnswer.instance.answerselect == false)
         {
             second -= Time.deltaTime;
-            BajjiSlider.value = (second) / tempsecond;
+            BajjiSlider.value = second / tempsecond;
             // Time is up: the turn passes without a move and StarCreaterMultiDice is told to place
             // new stars.
             if (second < 0.01)

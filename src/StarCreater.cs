@@ -87,7 +87,7 @@ public class StarCreater : MonoBehaviour
                 }
             }
         }
-        StarTiming_Text.text = Mathf.RoundToInt(Star_Second) + " sec ".ToString();
+        StarTiming_Text.text = Mathf.RoundToInt(Star_Second) + " sec ";
     }//End of TimerSet()
     void StarRandom()
     {
