@@ -28,7 +28,7 @@ public class Dice : MonoBehaviour
     public int won_value;
 
     [HideInInspector]
-    public List<UnityEngine.UI.Image> grid_image;
+    public List<Image> grid_image;
 
     public GameObject Blue_Dot;
 
@@ -881,7 +881,7 @@ public class Dice : MonoBehaviour
             else if ((StarCreater.instance.player2starcount + currentValue) > won_value)
             {
                 // Player 1 Won
-                currentValue = currentValue + StarCreater.instance.player2starcount; ;
+                currentValue = currentValue + StarCreater.instance.player2starcount;
                 WinLose.instance.WonStatus();
                 hogyagame = true;
 
